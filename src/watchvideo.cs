@@ -1,0 +1,71 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves this object back to the last pose saved from a "watchVideo" zone. The player is frozen
+/// briefly during the move, then released.
+/// </summary>
+public class watchvideo : MonoBehaviour
+{
+    public GameObject posToRestart;
+    public GameObject failPanal;
+    public GameObject loading;
+   
+    void Start()
+    {
+        
+    }
+
+    
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.CompareTag("watchVideo"))
+        {
+            print("triggerd");
+            // The checkpoint is this object's own pose at the moment it touches the zone, not the
+            // zone's pose.
+            posToRestart.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
+            posToRestart.transform.eulerAngles = new Vector3(gameObject.transform.eulerAngles.x, gameObject.transform.eulerAngles.y, gameObject.transform.eulerAngles.z);
+        }
+    }
+    public void watchedViedo()
+    {
+   
+        print("watching");
+        print(posToRestart.transform.position);
+        // Invoke runs on scaled time, so at 0.1 the 0.3 s delay lasts about 3 real seconds.
+        Time.timeScale = 0.1f;
+        // Physics stays off while the pose is set; resumeBike turns it back on.
+        gameObject.transform.GetComponent<Rigidbody>().isKinematic = true;
+        gameObject.transform.position = new Vector3(posToRestart.transform.position.x, posToRestart.transform.position.y, posToRestart.transform.position.z);
+        gameObject.transform.eulerAngles = new Vector3(posToRestart.transform.eulerAngles.x, posToRestart.transform.eulerAngles.y, posToRestart.transform.eulerAngles.z);
+        loading.SetActive(true);
+        Invoke("resumeBike", 0.3f);
+    }
+    void resumeBike()
+    {
+        Time.timeScale = 1;
+        gameObject.transform.GetComponent<Rigidbody>().isKinematic = false;
+        failPanal.SetActive(false);
+        loading.SetActive(false);
+    }
+    /// <summary>
+    /// Same move as watchedViedo, but time scale and the loading screen are left alone.
+    /// </summary>
+    public void ResumeInGame()
+    {
+        gameObject.transform.GetComponent<Rigidbody>().isKinematic = true;
+        gameObject.transform.position = new Vector3(posToRestart.transform.position.x, posToRestart.transform.position.y, posToRestart.transform.position.z);
+        gameObject.transform.eulerAngles = new Vector3(posToRestart.transform.eulerAngles.x, posToRestart.transform.eulerAngles.y, posToRestart.transform.eulerAngles.z);
+        Invoke("resumeBike", 0.3f);
+    }
+    void reumeBikeInGame()
+    {
+        gameObject.transform.GetComponent<Rigidbody>().isKinematic = false;
+    }
+}
