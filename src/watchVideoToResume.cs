@@ -22,6 +22,7 @@ public class watchVideoToResume : MonoBehaviour
         if (gameObject.name == "WatchVideo")
         {
             waitTime = 10f;
+            cooldown.fillAmount = 0;
             StartCoroutine(StartCountdown(10f));
             coolingDown = true;
         }

@@ -62,7 +62,7 @@ public class watchvideo : MonoBehaviour
         gameObject.transform.GetComponent<Rigidbody>().isKinematic = true;
         gameObject.transform.position = new Vector3(posToRestart.transform.position.x, posToRestart.transform.position.y, posToRestart.transform.position.z);
         gameObject.transform.eulerAngles = new Vector3(posToRestart.transform.eulerAngles.x, posToRestart.transform.eulerAngles.y, posToRestart.transform.eulerAngles.z);
-        Invoke("resumeBike", 0.3f);
+        Invoke("reumeBikeInGame", 0.3f);
     }
     void reumeBikeInGame()
     {
