@@ -12,12 +12,12 @@ public class WatchVideoCaller : MonoBehaviour
         // reward, never both revive and level skip.
         AdsMainManagerController.instance.removeall_rewardevent();
 
-        AdsMainManagerController.videocomplete += increasetext;
+        AdsMainManagerController.videocomplete += reviveAfterVideo;
         
         AdsMainManagerController.instance.loadReward_VideoAd();
     }
 
-    void increasetext(object sender, System.EventArgs e)
+    void reviveAfterVideo(object sender, System.EventArgs e)
     {
         gameObject.GetComponent<watchVideoToResume>().watchVideoToRevive();
     }
@@ -27,15 +27,15 @@ public class WatchVideoCaller : MonoBehaviour
     {
         AdsMainManagerController.instance.removeall_rewardevent();
 
-        AdsMainManagerController.videocomplete += increasetexta;
+        AdsMainManagerController.videocomplete += skipLevelAfterVideo;
 
         AdsMainManagerController.instance.loadReward_VideoAd();
 
-        // increasetexta reads this when the ad finishes.
+        // skipLevelAfterVideo reads this when the ad finishes.
         skipNum = skip;
     }
 
-    void increasetexta(object sender, System.EventArgs e)
+    void skipLevelAfterVideo(object sender, System.EventArgs e)
     {
         gameObject.GetComponent<GameMenuManager>().skipLevel(skipNum);
     }
