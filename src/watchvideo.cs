@@ -62,9 +62,9 @@ public class watchvideo : MonoBehaviour
         gameObject.transform.GetComponent<Rigidbody>().isKinematic = true;
         gameObject.transform.position = new Vector3(posToRestart.transform.position.x, posToRestart.transform.position.y, posToRestart.transform.position.z);
         gameObject.transform.eulerAngles = new Vector3(posToRestart.transform.eulerAngles.x, posToRestart.transform.eulerAngles.y, posToRestart.transform.eulerAngles.z);
-        Invoke("reumeBikeInGame", 0.3f);
+        Invoke("resumeBikeInGame", 0.3f);
     }
-    void reumeBikeInGame()
+    void resumeBikeInGame()
     {
         gameObject.transform.GetComponent<Rigidbody>().isKinematic = false;
     }
