@@ -29,8 +29,8 @@ public class watchvideo : MonoBehaviour
             print("triggerd");
             // The checkpoint is this object's own pose at the moment it touches the zone, not the
             // zone's pose.
-            posToRestart.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
-            posToRestart.transform.eulerAngles = new Vector3(gameObject.transform.eulerAngles.x, gameObject.transform.eulerAngles.y, gameObject.transform.eulerAngles.z);
+            posToRestart.transform.position = gameObject.transform.position;
+            posToRestart.transform.eulerAngles = gameObject.transform.eulerAngles;
         }
     }
     public void watchedViedo()
@@ -42,8 +42,8 @@ public class watchvideo : MonoBehaviour
         Time.timeScale = 0.1f;
         // Physics stays off while the pose is set; resumeBike turns it back on.
         gameObject.transform.GetComponent<Rigidbody>().isKinematic = true;
-        gameObject.transform.position = new Vector3(posToRestart.transform.position.x, posToRestart.transform.position.y, posToRestart.transform.position.z);
-        gameObject.transform.eulerAngles = new Vector3(posToRestart.transform.eulerAngles.x, posToRestart.transform.eulerAngles.y, posToRestart.transform.eulerAngles.z);
+        gameObject.transform.position = posToRestart.transform.position;
+        gameObject.transform.eulerAngles = posToRestart.transform.eulerAngles;
         loading.SetActive(true);
         Invoke("resumeBike", 0.3f);
     }
@@ -60,8 +60,8 @@ public class watchvideo : MonoBehaviour
     public void ResumeInGame()
     {
         gameObject.transform.GetComponent<Rigidbody>().isKinematic = true;
-        gameObject.transform.position = new Vector3(posToRestart.transform.position.x, posToRestart.transform.position.y, posToRestart.transform.position.z);
-        gameObject.transform.eulerAngles = new Vector3(posToRestart.transform.eulerAngles.x, posToRestart.transform.eulerAngles.y, posToRestart.transform.eulerAngles.z);
+        gameObject.transform.position = posToRestart.transform.position;
+        gameObject.transform.eulerAngles = posToRestart.transform.eulerAngles;
         Invoke("resumeBikeInGame", 0.3f);
     }
     void resumeBikeInGame()
